@@ -4,16 +4,51 @@
 
 
 using System;
+using System.IO;
 using System.Xml;
  
 public class AppLovinManifestEditor
 {
     private static string appLovinMetaTagName = "applovin.sdk.key";
+    private static string androidNamespace = "http://schemas.android.com/apk/res/android";
+    private static string manifestPath { get { return UnityEngine.Application.dataPath + "/Plugins/Android/AndroidManifest.xml"; } }
 
+    /// <summary>
+    /// Writes Unity's custom Android manifest with an application that holds the selected brand's key.
+    /// </summary>
     public static void GenerateManifest() {
+        Directory.CreateDirectory(Path.GetDirectoryName(manifestPath));
+        File.WriteAllText(manifestPath, "<manifest xmlns:android=\"" + androidNamespace + "\">\n  <application />\n</manifest>\n");
+        CheckAndFixManifest();
 	}
 	
+	/// <summary>
+	/// Adds or corrects the selected brand's key in the manifest, saving only a change. False when the
+	/// manifest has no manifest or application element to hold it.
+	/// </summary>
 	public static bool CheckAndFixManifest() {
+        if (!File.Exists(manifestPath)) {
+            GenerateManifest();
+            return true;
+        }
+        XmlDocument doc = new XmlDocument();
+        doc.PreserveWhitespace = true;
+        doc.Load(manifestPath);
+        XmlNode manifest = FindChildNode(doc, "manifest");
+        XmlNode application = manifest == null ? null : FindChildNode(manifest, "application");
+        if (application == null) {
+            return false;
+        }
+        string key = GetSelectedBrandAppLovinID();
+        XmlElement metaData = FindElementWithAndroidName("meta-data", "name", androidNamespace, appLovinMetaTagName, application);
+        if (metaData == null) {
+            metaData = (XmlElement)application.AppendChild(doc.CreateElement("meta-data"));
+            metaData.SetAttribute("name", androidNamespace, appLovinMetaTagName);
+        } else if (metaData.GetAttribute("value", androidNamespace) == key) {
+            return true;
+        }
+        metaData.SetAttribute("value", androidNamespace, key);
+        doc.Save(manifestPath);
 		return true;
 	}
 	
