@@ -9,7 +9,6 @@ public class ShakeOnTrigger : MonoBehaviour
 		_shakeInstance = EZCameraShake.CameraShaker.Instance.StartShake(2.0f, 15.0f, 2.0f);
 		// A zero-time fade-out keeps the shake silent until the player enters the trigger.
 		_shakeInstance.StartFadeOut(0);
-		_shakeInstance.DeleteOnInactive = true;
 	}
 	
 	void OnTriggerEnter(Collider c)
