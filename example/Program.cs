@@ -60,7 +60,7 @@ public static class Program
 			Host.Run(Number(words[1]));
 			return true;
 		}
-		if (words.Length == 1 && Enum.TryParse(words[0], out key))
+		if (words.Length == 1 && Enum.TryParse(words[0], out key) && Enum.IsDefined(key))
 			Host.Press(key);
 		else if (words.Length == 3 && words[0] == "axis")
 			Host.SetAxis(words[1], Number(words[2]));
