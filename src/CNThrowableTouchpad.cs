@@ -39,6 +39,10 @@ public class CNThrowableTouchpad : CNTouchpad
 	{
         base.Update();
 		
+		// While a finger drags, the base update has set the axis and fired the event.
+		if (IsCurrentlyTweaking)
+			return;
+		
 		// Below a squared length of 0.001 the axis snaps to zero and events stop.
 		if (CurrentAxisValues.sqrMagnitude <= .001f)
 		{
