@@ -78,54 +78,51 @@ public class ExcavatorControlls : MonoBehaviour
 	{
 		GetInput();
 		
-		float tempY = VerticalMovement;
-		float tempX = HorizontalMovement;
-		
 		
 		//this is the full arm
 		if(JoyStick.GetAxis("Vertical") != 0)
 		{
-			float tempX2 = FullArm.transform.localEulerAngles.x;
+			float fullArmX = FullArm.transform.localEulerAngles.x;
 		
-			tempX2 += tempY * speed;
+			fullArmX += VerticalMovement * speed;
 				
 			// localEulerAngles stays in 0..360, so one step can only leave that range slightly;
 			// these wrap it back.
-			if(tempX2 < 0 && tempY < 0)
-				tempX2 = 359.99f;
+			if(fullArmX < 0 && VerticalMovement < 0)
+				fullArmX = 359.99f;
 				
-			if(tempX2 > 360 && tempY > 0)
-				tempX2 = 0;	
+			if(fullArmX > 360 && VerticalMovement > 0)
+				fullArmX = 0;	
 			
 			// Moving negative into the 10 degrees below the upper limit holds the angle there; a
 			// limit of 300 turns 295 into 300.
-			if(tempY < 0 && tempX2 < UpperLimitFullArmAngle && tempX2 > UpperLimitFullArmAngle - 10)
-				tempX2 = UpperLimitFullArmAngle;
+			if(VerticalMovement < 0 && fullArmX < UpperLimitFullArmAngle && fullArmX > UpperLimitFullArmAngle - 10)
+				fullArmX = UpperLimitFullArmAngle;
 			
 			
-			if(tempY > 0 && tempX2 > LowerLimitFullArmAngle && tempX2 < LowerLimitFullArmAngle + 10)
-				tempX2 = LowerLimitFullArmAngle;
+			if(VerticalMovement > 0 && fullArmX > LowerLimitFullArmAngle && fullArmX < LowerLimitFullArmAngle + 10)
+				fullArmX = LowerLimitFullArmAngle;
 			
 			
-			FullArm.transform.localRotation = Quaternion.Euler(tempX2, FullArm.transform.localEulerAngles.y, FullArm.transform.localEulerAngles.z);
+			FullArm.transform.localRotation = Quaternion.Euler(fullArmX, FullArm.transform.localEulerAngles.y, FullArm.transform.localEulerAngles.z);
 			
 		}
 		
 		//this is the excavator base
 		if(JoyStick.GetAxis("Horizontal") != 0 )
 		{
-			float tempY2 = ExcBase.transform.localEulerAngles.y;
+			float baseY = ExcBase.transform.localEulerAngles.y;
 		
-			tempY2 += tempX * speed;
+			baseY += HorizontalMovement * speed;
 				
-			if(tempY2 < 0 && tempX < 0)
-				tempY2 = 359.99f;
+			if(baseY < 0 && HorizontalMovement < 0)
+				baseY = 359.99f;
 				
-			if(tempY2 > 360 && tempX > 0)
-				tempY2 = 0;	
+			if(baseY > 360 && HorizontalMovement > 0)
+				baseY = 0;	
 			
 		
-			ExcBase.transform.localRotation = Quaternion.Euler(ExcBase.transform.localEulerAngles.x, tempY2, ExcBase.transform.localEulerAngles.z);
+			ExcBase.transform.localRotation = Quaternion.Euler(ExcBase.transform.localEulerAngles.x, baseY, ExcBase.transform.localEulerAngles.z);
 		}
 		
 	}

@@ -172,25 +172,25 @@ public class ExcavatorControllsDigging : MonoBehaviour
 		//this is the Excavator Arm
 		if(JoyStick.GetAxis("Vertical") != 0)
 		{
-			float handY2 = ExcavatorArm.transform.localEulerAngles.x;
+			float armX = ExcavatorArm.transform.localEulerAngles.x;
 		
-			handY2 += HorizontalMovement * speed ;
+			armX += HorizontalMovement * speed ;
 				
-			if(handY2 < 0 && HorizontalMovement < 0)
-				handY2 = 359.99f;
+			if(armX < 0 && HorizontalMovement < 0)
+				armX = 359.99f;
 				
-			if(handY2 > 360 && HorizontalMovement > 0)
-				handY2 = 0;	
+			if(armX > 360 && HorizontalMovement > 0)
+				armX = 0;	
 			
-			if(HorizontalMovement < 0 && handY2 < ExcavatorArmAngleLimitUpper  && handY2 > ExcavatorArmAngleLimitUpper - 10)
-				handY2 = ExcavatorArmAngleLimitUpper;
-			
-			
-			if(HorizontalMovement > 0 && handY2 > ExcavatorArmAngleLimitLower && handY2 < ExcavatorArmAngleLimitLower + 10)
-				handY2 = ExcavatorArmAngleLimitLower;
+			if(HorizontalMovement < 0 && armX < ExcavatorArmAngleLimitUpper  && armX > ExcavatorArmAngleLimitUpper - 10)
+				armX = ExcavatorArmAngleLimitUpper;
 			
 			
-			ExcavatorArm.transform.localRotation = Quaternion.Euler(handY2, ExcavatorArm.transform.localEulerAngles.y, ExcavatorArm.transform.localEulerAngles.z);
+			if(HorizontalMovement > 0 && armX > ExcavatorArmAngleLimitLower && armX < ExcavatorArmAngleLimitLower + 10)
+				armX = ExcavatorArmAngleLimitLower;
+			
+			
+			ExcavatorArm.transform.localRotation = Quaternion.Euler(armX, ExcavatorArm.transform.localEulerAngles.y, ExcavatorArm.transform.localEulerAngles.z);
 		}
 	}
 
