@@ -135,8 +135,6 @@ public class ExcavatorControlls : MonoBehaviour
 	{
       float orginalRange = (originalEnd - originalStart);
       float newRange = (newEnd - newStart);
-      float NewValue = (((value - originalStart) * newRange) / orginalRange) + newStart;
- 
-      return (NewValue);
+      return (((value - originalStart) * newRange) / orginalRange) + newStart;
 	}
 }

@@ -199,8 +199,6 @@ public class ExcavatorControllsDigging : MonoBehaviour
 	{
       float orginalRange = (originalEnd - originalStart);
       float newRange = (newEnd - newStart);
-      float NewValue = (((value - originalStart) * newRange) / orginalRange) + newStart;
- 
-      return (NewValue);
+      return (((value - originalStart) * newRange) / orginalRange) + newStart;
 	}
 }

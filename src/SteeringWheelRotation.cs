@@ -43,8 +43,7 @@ public class SteeringWheelRotation : MonoBehaviour
 		// from 45 m/s it stays at highSpeedSteerAngle.
 		float x = ((speed / 3.6f)/lowestSpeedAtSteer);
 		currentSteerAngle = Mathf.Lerp (lowSpeedSteerAngle, highSpeedSteerAngle, x);
-		float ax = Input.GetAxis("Horizontal");
-		currentSteerAngle *= ax;
+		currentSteerAngle *= Input.GetAxis("Horizontal");
 		timer += Time.deltaTime * steerWheelRotateFactor;
 		newAngle = Mathf.Lerp(oldAngle, ((currentSteerAngle*10)+steerwheelOffset), timer);
 		steerWheelAngle = newAngle;
