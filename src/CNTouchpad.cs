@@ -57,16 +57,16 @@ public class CNTouchpad : CNAbstractController
 		Vector3 newPosition = ParentCamera.ScreenToWorldPoint(touchPosition);
        	// The axis is the frame-to-frame drag in world space; normalizing keeps only direction, so
        	// drag speed is lost.
-       	Vector3 position = (newPosition - PreviousPosition);
+       	Vector3 drag = (newPosition - PreviousPosition);
 		        	
 		if (IsAlwaysNormalized == true) 
-			position.Normalize();
+			drag.Normalize();
 		
 		// Update the private CurrentAxisValues so that derived classes can modify them
-		CurrentAxisValues = position;
+		CurrentAxisValues = drag;
 			
 		// Determine the new transform and fire the event
-		OnControllerMoved(position);
+		OnControllerMoved(drag);
 		
 		PreviousPosition = newPosition;
 	}
