@@ -155,8 +155,8 @@ public class AppLovinManifestEditor
     private static XmlElement FindElementWithAndroidName(string name, string androidName, string ns, string value, XmlNode parent) {
         XmlNode curr = parent.FirstChild;
         while (curr != null) {
-            if (curr.Name.Equals(name) && curr is XmlElement && ((XmlElement)curr).GetAttribute(androidName, ns) == value) {
-                return curr as XmlElement;
+            if (curr.Name.Equals(name) && curr is XmlElement element && element.GetAttribute(androidName, ns) == value) {
+                return element;
             }
             curr = curr.NextSibling;
         }

@@ -1,5 +1,4 @@
 using EZCameraShake;
-using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
